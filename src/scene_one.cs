@@ -66,6 +66,7 @@ public class scene_one : MonoBehaviour
         av_video2.frame = 1;
         av_video2.Play();
         Handheld.Vibrate();
+        StartCoroutine(vibration_stat_delay());
        
         av_video3.Prepare();
 
